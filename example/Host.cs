@@ -40,7 +40,7 @@ public static class Host
 		return found;
 	}
 
-	/// <summary>Carries out one command line; false when the line is not a command.</summary>
+	/// <summary>Carries out one command line; false when it is not a command or names no active object.</summary>
 	public static bool Run(string line)
 	{
 		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -55,21 +55,24 @@ public static class Host
 					return true;
 				case "click" when w.Length == 2:
 					GameObject target = Active<GameObject>(w[1]);
-					if (target != null)
-						Engine.SendMessage(target, "OnClick");
+					if (target == null)
+						return false;
+					Engine.SendMessage(target, "OnClick");
 					break;
 				case "key" when w.Length == 2 && w[1] == "escape":
 					Input.PressKey(KeyCode.Escape);
 					break;
 				case "type" when w.Length >= 2:
 					UIInput input = Active<UIInput>(w[1]);
-					if (input != null)
-						input.text = string.Join(" ", line.Trim().Split(new[] { ' ' }, 3).Skip(2));
+					if (input == null)
+						return false;
+					input.text = string.Join(" ", line.Trim().Split(new[] { ' ' }, 3).Skip(2));
 					break;
 				case "slide" when w.Length == 3:
 					UIScrollBar bar = Active<UIScrollBar>(w[1]);
-					if (bar != null)
-						bar.scrollValue = Number(w[2]);
+					if (bar == null)
+						return false;
+					bar.scrollValue = Number(w[2]);
 					break;
 				case "swipe" when w.Length == 6:
 					Swipe(new Vector2(Number(w[1]), Number(w[2])), new Vector2(Number(w[3]), Number(w[4])), Number(w[5]));
