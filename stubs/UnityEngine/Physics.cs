@@ -67,7 +67,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Collider collider;
 	}
 
 	public static class Physics
@@ -111,7 +110,7 @@ namespace UnityEngine
 				if (near <= far && near < best)
 				{
 					best = near;
-					hit = new RaycastHit { point = ray.origin + ray.direction * near, collider = box };
+					hit = new RaycastHit { point = ray.origin + ray.direction * near };
 				}
 			}
 			return best < float.MaxValue;

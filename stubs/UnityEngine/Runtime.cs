@@ -44,7 +44,7 @@ namespace UnityEngine
 		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 	public struct Touch
 	{
