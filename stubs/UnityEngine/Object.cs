@@ -101,17 +101,17 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			return Engine.Live().FirstOrDefault(o => o.name == name);
+			return Engine.ActiveObjects().FirstOrDefault(o => o.name == name);
 		}
 
 		public static GameObject FindWithTag(string tag)
 		{
-			return Engine.Live().FirstOrDefault(o => o.tag == tag);
+			return Engine.ActiveObjects().FirstOrDefault(o => o.tag == tag);
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
-			return Engine.Live().Where(o => o.tag == tag).ToArray();
+			return Engine.ActiveObjects().Where(o => o.tag == tag).ToArray();
 		}
 
 		internal GameObject CloneInto(Transform parent, Dictionary<object, object> map)

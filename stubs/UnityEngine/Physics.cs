@@ -118,7 +118,7 @@ namespace UnityEngine
 
 		static List<T> Colliders<T>(bool triggers) where T : Collider
 		{
-			return Engine.Live().SelectMany(o => o.components.OfType<T>()).Where(c => c.isTrigger == triggers).ToList();
+			return Engine.ActiveObjects().SelectMany(o => o.components.OfType<T>()).Where(c => c.isTrigger == triggers).ToList();
 		}
 
 		static bool Over(BoxCollider box, Vector3 p, float margin)
@@ -139,7 +139,7 @@ namespace UnityEngine
 		internal static void Step(float dt)
 		{
 			List<BoxCollider> boxes = Colliders<BoxCollider>(false), zones = Colliders<BoxCollider>(true);
-			List<Rigidbody> bodies = Engine.Live().Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null).ToList();
+			List<Rigidbody> bodies = Engine.ActiveObjects().Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null).ToList();
 			var touching = new HashSet<(object, object)>(new PairComparer());
 			var messages = new List<(GameObject to, string message, object arg)>();
 
@@ -243,7 +243,7 @@ namespace UnityEngine
 	{
 		public static Camera main
 		{
-			get { return Engine.Live().Where(o => o.tag == "MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
+			get { return Engine.ActiveObjects().Where(o => o.tag == "MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
 		}
 
 		public Ray ScreenPointToRay(Vector3 position)
