@@ -71,7 +71,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public const float Gravity = 9.81f;
+		const float Gravity = 9.81f;
 		const float SleepSpeed = 0.05f;
 		const float Contact = 0.001f;
 		static HashSet<(object, object)> contacts = new HashSet<(object, object)>(new PairComparer());

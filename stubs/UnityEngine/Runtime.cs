@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's runtime services: Time, Screen, Input, PlayerPrefs, Application,
-// Debug, GUI and the coroutine yield types, with only the members that the game's scripts and the
+// Debug, GUI and the coroutine wait types, with only the members that the game's scripts and the
 // host call. Not Unity's code.
 using System;
 using System.Collections.Generic;
@@ -160,23 +160,19 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class WaitForEndOfFrame : YieldInstruction
+	public class WaitForEndOfFrame
 	{
 	}
 
 	/// <summary>A scene load in the background: progress rises to 0.9 and waits there while
 	/// allowSceneActivation is false; then the scene loads at the end of the frame.</summary>
-	public class AsyncOperation : YieldInstruction
+	public class AsyncOperation
 	{
 		internal static readonly List<AsyncOperation> loading = new List<AsyncOperation>();
 		internal string scene;
