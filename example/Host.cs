@@ -66,7 +66,8 @@ public static class Host
 					UIInput input = Active<UIInput>(w[1]);
 					if (input == null)
 						return false;
-					input.text = string.Join(" ", line.Trim().Split(new[] { ' ' }, 3).Skip(2));
+					string rest = line.TrimStart().Substring(w[0].Length).TrimStart().Substring(w[1].Length);
+					input.text = rest.Length > 0 ? rest.Substring(1) : "";
 					break;
 				case "slide" when w.Length == 3:
 					UIScrollBar bar = Active<UIScrollBar>(w[1]);
