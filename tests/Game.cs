@@ -32,6 +32,9 @@ public sealed class Game : IDisposable
 
 	public static GameObject Puck(string name) { return GameObject.FindGameObjectsWithTag("Player").FirstOrDefault(p => p.name == name); }
 
+	/// <summary>The names of the pucks on the table, in the order they were made.</summary>
+	public static string Order() { return string.Join(" ", GameObject.FindGameObjectsWithTag("Player").Select(p => p.name)); }
+
 	/// <summary>Plays until the round's board shows, throwing each puck that waits with the swipe that
 	/// swipeFor gives (null while no puck waits).</summary>
 	public string PlayRound(Func<string> swipeFor, Func<bool> boardShown)

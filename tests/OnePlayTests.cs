@@ -11,7 +11,6 @@ public class OnePlayTests
 
 	static Func<string> Throwing(string swipe) { return () => GolbalScript.instance.play_isPlayeing && !GolbalScript.instance.whoseTurn ? swipe : null; }
 	static bool BoardShown() { return ButtonShow.instance.isShowWhoWin; }
-	static string Order() { return string.Join(" ", GameObject.FindGameObjectsWithTag("Player").Select(p => p.name)); }
 
 	// Seeds the computer's throws; a round stays the same run after run only while no throw draws
 	// MathUtil's clock-seeded bonus, as with seed 24 for the first round below.
@@ -51,7 +50,7 @@ public class OnePlayTests
 		Assert.Contains(false, blinks);
 
 		string end = game.PlayRound(Throwing(Good), BoardShown) + game.Run("show");
-		Assert.Equal("p1 c1 p2 c2 p3 c3 p4 c4", Order());
+		Assert.Equal("p1 c1 p2 c2 p3 c3 p4 c4", Game.Order());
 		Assert.Equal(Score.current_score_Player1_score, Score.Player_Score);
 		int player = Score.current_score_Player1_score, computer = Score.current_score_Computer_Score;
 		Assert.Contains(player == computer ? "_audioCliplose plays" : "_audioClipwin plays", end);
@@ -76,18 +75,18 @@ public class OnePlayTests
 		Assert.DoesNotContain("interShowAdmobIntertitial", first);
 
 		game.Run("click win_pause_less15", "wait 0.1");
-		Assert.Equal("c1", Order());
+		Assert.Equal("c1", Game.Order());
 		Assert.Equal(computer, Score.Computer_Score);
 		Score.Player_Score = 15;
 		string final = game.PlayRound(Throwing(Good), BoardShown) + game.Run("show");
-		Assert.Equal("c1 p1 c2 p2 c3 p3 c4 p4", Order());
+		Assert.Equal("c1 p1 c2 p2 c3 p3 c4 p4", Game.Order());
 		Assert.Contains("buttons: pauseBtnClick mainbtn retrybtn", final);
 		Assert.Contains("label winner_Namemorethan15 \"" + (ButtonShow.instance.is_player1win ? "Player1" : ButtonShow.instance.is_computerwin ? "Player2" : "") + "\"", final);
 		Assert.DoesNotContain("interShowAdmobIntertitial", final);
 		Assert.Equal(1, PlayerPrefs.GetInt("ShuffleAdsCount", 0));
 
 		game.Run("click retrybtn", "wait 0.1");
-		Assert.Equal("p1", Order());
+		Assert.Equal("p1", Game.Order());
 		Assert.Equal(0, Score.Player_Score + Score.Computer_Score);
 		Score.Computer_Score = 15;
 		Assert.Contains("activity: interShowAdmobIntertitial", game.PlayRound(Throwing(Short), BoardShown));

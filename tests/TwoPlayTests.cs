@@ -1,12 +1,9 @@
-using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class TwoPlayTests
 {
 	static bool BoardShown() { return Two_ButtonShow.instance.isShowWhoWin; }
-	static string Order() { return string.Join(" ", GameObject.FindGameObjectsWithTag("Player").Select(p => p.name)); }
 
 	// Player 1 throws short along the right edge, player 2 into the near scoring bands along the left edge.
 	static string Throws()
@@ -30,7 +27,7 @@ public class TwoPlayTests
 			Assert.Contains("label " + label, hud);
 
 		string first = game.PlayRound(Throws, BoardShown) + game.Run("show");
-		Assert.Equal("p1 c1 p2 c2 p3 c3 p4 c4", Order());
+		Assert.Equal("p1 c1 p2 c2 p3 c3 p4 c4", Game.Order());
 		Assert.Equal(0, Two_Score.Player1_Score);
 		int ben = Two_Score.Player2_Score;
 		Assert.InRange(ben, 1, 14);
@@ -39,11 +36,11 @@ public class TwoPlayTests
 		Assert.Contains("sound: _audioClipwin plays", first);
 
 		game.Run("click win_pause_less15", "wait 0.1");
-		Assert.Equal("c1", Order());
+		Assert.Equal("c1", Game.Order());
 		Assert.Equal(ben, Two_Score.Player2_Score);
 		Two_Score.Player1_Score = 15;
 		string final = game.PlayRound(Throws, BoardShown) + game.Run("show");
-		Assert.Equal("c1 p1 c2 p2 c3 p3 c4 p4", Order());
+		Assert.Equal("c1 p1 c2 p2 c3 p3 c4 p4", Game.Order());
 		Assert.Contains("buttons: pauseBtnClick mainbtn retrybtn", final);
 		Assert.Contains("label winner_Namemorethan15 \"Ben\"", final);
 		Assert.Contains("scene: BeginScene", game.Run("click mainbtn"));
@@ -62,7 +59,7 @@ public class TwoPlayTests
 		Assert.False(Two_ButtonShow.ShowOrNot);
 		game.Run("focus off", "click retry", "wait 0.1");
 		Assert.False(Two_ButtonShow.ShowOrNot);
-		Assert.Equal("p1", Order());
+		Assert.Equal("p1", Game.Order());
 		Assert.Contains("scene: BeginScene", game.Run("focus off", "click mainmenu"));
 	}
 }
