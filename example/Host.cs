@@ -23,10 +23,13 @@ public static class Host
 
 	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
 
+	/// <summary>How many frames of 0.02 s that much time takes; at least one.</summary>
+	static int Frames(float seconds) { return Math.Max(1, (int)Math.Round(seconds / Engine.FrameTime)); }
+
 	/// <summary>Runs frames for that much time at one frame each 0.02 s.</summary>
 	public static void Wait(float seconds)
 	{
-		int frames = Math.Max(1, (int)Math.Round(seconds / Engine.FrameTime));
+		int frames = Frames(seconds);
 		for (int i = 0; i < frames && !Engine.QuitRequested; i++)
 			Engine.Frame();
 	}
@@ -101,7 +104,7 @@ public static class Host
 	/// <summary>One finger from a to b over that many seconds: Began, Moved each frame, Ended.</summary>
 	static void Swipe(Vector2 a, Vector2 b, float seconds)
 	{
-		int frames = Math.Max(1, (int)Math.Round(seconds / Engine.FrameTime));
+		int frames = Frames(seconds);
 		for (int i = 0; i <= frames && !Engine.QuitRequested; i++)
 		{
 			float t = (float)i / frames;
