@@ -41,7 +41,10 @@ public sealed class Game : IDisposable
 	{
 		int from = output.GetStringBuilder().Length;
 		for (int i = 0; i < 400 && !boardShown(); i++)
-			Run(swipeFor() == null ? "wait 0.5" : "wait 0.2", swipeFor() ?? "wait 0.02");
+		{
+			string swipe = swipeFor();
+			Run(swipe == null ? "wait 0.5" : "wait 0.2", swipe ?? "wait 0.02");
+		}
 		Assert.True(boardShown());
 		return output.ToString().Substring(from);
 	}
