@@ -17,11 +17,6 @@ public class MathUtil {
 		if (max - min < count) {				//回避生成重复数时进入死循环
 			return null;						//如果生成数的范围小于生成数的个数，则返回null
 		}
-		// Reseeds from the clock on every call, so calls that read the same tick value produce the
-		// same numbers.
-		long systemTime=System.DateTime.Now.Ticks;
-		UnityEngine.Random.seed=(int)systemTime;
-		
 		int[] randomNums = new int[count];
 		int num = 0;
 		while (num < count) {
@@ -48,16 +43,12 @@ public class MathUtil {
 	
 	//随机生成一个minn到max之间的整数
 	public static int getRandomNum(int min, int max){
-		long systemTime=System.DateTime.Now.Ticks;
-		UnityEngine.Random.seed=(int)systemTime;
 		int a=UnityEngine.Random.Range(min, max);
 		return a;
 	}
 	
 	
 	public static float getRandomNum(float min, float max){
-		long systemTime=System.DateTime.Now.Ticks;
-		UnityEngine.Random.seed=(int)systemTime;
 		float a=UnityEngine.Random.Range(min, max);
 		return a;
 	}

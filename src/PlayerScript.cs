@@ -62,7 +62,7 @@ public class PlayerScript : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	void FixedUpdate () {
+	void Update () {
 		// All input is ignored while ButtonShow.ShowOrNot is true.
 		if (!ButtonShow.ShowOrNot) {
 			switch (gamestate) {
@@ -165,9 +165,9 @@ public class PlayerScript : MonoBehaviour {
 	/// <param name="start">Start.</param>
 	/// <param name="end">End.</param>
 	bool MoveBall(Vector2 start, Vector2 end) {			//给炸弹一个力
-		// Time is measured from touch-down to this physics step. The 30 ms floor stops very quick
+		// Time is measured from touch-down to release. The 30 ms floor stops very quick
 		// swipes from producing huge ratios.
-		int time = System.Environment.TickCount - startTimeTic;		//获取时间
+		int time = fingerEndTimeTic - startTimeTic;		//获取时间
 		if (time < 30) {
 			time = 30;
 		}

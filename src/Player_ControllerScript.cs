@@ -18,10 +18,9 @@ public class Player_ControllerScript : MonoBehaviour {
 	
 	private static float FLICK_DELTA_TIME=0.03f;
 	/// <summary>
-	/// Computed once at class initialisation with integer division, so a height of 800 gives 114
-	/// px. Later resolution changes are not picked up.
+	/// Computed in Start with integer division, so a height of 800 gives 114 px.
 	/// </summary>
-	private static float FLICK_DELTA_LENGTH=Screen.height/7;
+	private static float FLICK_DELTA_LENGTH;
 	private static float flickEndTime=0;
 	/// <summary>
 	/// A touch that begins within 0.1 s of the last flick is ignored.
@@ -63,7 +62,7 @@ public class Player_ControllerScript : MonoBehaviour {
 				}
 			}
 		}
-		// This runs every step, even after arming. A finger within 0.2 units of the puck moves it
+		// This runs every frame, even after arming. A finger within 0.2 units of the puck moves it
 		// and restarts startPoint and startTime, so the flick is measured from where the finger
 		// left the puck.
 		Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch(0).position);
@@ -215,12 +214,13 @@ public class Player_ControllerScript : MonoBehaviour {
 		screenWidth=Screen.currentResolution.width;
 		screenWidthScale=screenWidth*1f/480f;
 		flag_RotateObj=GameObject.Find("flagRotate");
+		FLICK_DELTA_LENGTH=Screen.height/7;
 		// Calling initGame last starts the 0.1 s touch cooldown at load.
 		initGame ();
 	}
 	
 	// Update is called once per frame
-	void FixedUpdate () {
+	void Update () {
 		if (!ButtonShow.ShowOrNot) {
 			switch (gamestate) {
 			case Game_State_Prepare:

@@ -1434,8 +1434,8 @@ public class Two_GolbalScript : MonoBehaviour {
     // 当APP离开/回到游戏场景时调用
     void OnApplicationFocus(bool focus)
     {
-        // Losing focus pauses the match unless the result is already showing. Escape_count is left
-        // unchanged, so the next Escape press follows its own odd/even count.
+        // Losing focus pauses the match unless the result is already showing. showPause sets
+        // Escape_count to 1, so the next Escape press resumes.
         if (!Two_ButtonShow.instance.isShowWhoWin && !focus)
         {
             Two_ButtonShow.instance.showPause();

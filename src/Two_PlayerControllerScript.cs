@@ -24,10 +24,10 @@ public class Two_PlayerControllerScript : MonoBehaviour
 
     private static float FLICK_DELTA_TIME = 0.03f;
     /// <summary>
-    /// Computed once, when the class is first used, with integer division: a 1280-pixel-high screen
-    /// gives 182. An upward drag longer than this launches without waiting for release.
+    /// Computed in Start with integer division: a 1280-pixel-high screen gives 182. An upward drag
+    /// longer than this launches without waiting for release.
     /// </summary>
-    private static float FLICK_DELTA_LENGTH = Screen.height / 7;
+    private static float FLICK_DELTA_LENGTH;
     private static float flickEndTime = 0f;
     /// <summary>
     /// Minimum gap in seconds between the end of one flick and the start of the next touch.
@@ -117,7 +117,7 @@ public class Two_PlayerControllerScript : MonoBehaviour
 
     /// <summary>
     /// Launches only for an upward swipe of more than 10 pixels after scaling. Otherwise startFlag
-    /// stays set, and a later step retries with the current finger position.
+    /// stays set, and a later frame retries with the current finger position.
     /// </summary>
     private void flickBall() {
         endPoint = Input.GetTouch(0).position;
@@ -202,7 +202,7 @@ public class Two_PlayerControllerScript : MonoBehaviour
                 Two_GolbalScript.followTarget = transform.gameObject;
                 AudioController.instance.playClip(AudioName.huadong);
 
-                // Running is final here: FixedUpdate reads no more input for this puck.
+                // Running is final here: Update reads no more input for this puck.
                 gamestate = Game_State_Running;
             }
         }
@@ -232,10 +232,11 @@ public class Two_PlayerControllerScript : MonoBehaviour
         screenWidthScale = (float)screenWidth / 480;
 		
 		flag_RotateObj = GameObject.Find("flagRotate");
+        FLICK_DELTA_LENGTH = Screen.height / 7;
         initGame();
     }
 
-	void FixedUpdate () {
+	void Update () {
         // Input is read only while ShowOrNot is false.
         if (Two_ButtonShow.ShowOrNot == false) {
             switch(gamestate) {

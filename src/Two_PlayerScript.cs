@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Same puck setup as Two_PlayerControllerScript. Here a swipe is recorded from press to release
-/// and launched in a later step, with millisecond timing.
+/// and launched in a later frame, with millisecond timing.
 /// </summary>
 public class Two_PlayerScript : MonoBehaviour
 {
@@ -59,7 +59,7 @@ public class Two_PlayerScript : MonoBehaviour
         flag_RotateObj = GameObject.Find("flagRotate");
     }
     
-    void FixedUpdate () {
+    void Update () {
         if (Two_ButtonShow.ShowOrNot == false) {
             switch(gamestate) {
                 case Game_State_Prepare:
@@ -172,9 +172,9 @@ public class Two_PlayerScript : MonoBehaviour
     }
     
     private bool MoveBall(Vector2 start, Vector2 end) {
-        // Milliseconds since the press, floored at 30 so the force ratios are never divided by
+        // Milliseconds from press to release, floored at 30 so the force ratios are never divided by
         // less than 30.
-        int dTime = System.Environment.TickCount - startTimeTic;
+        int dTime = fingerEndTimeTic - startTimeTic;
         if (dTime < 30) {
             dTime = 30;//20140103
         }

@@ -12,8 +12,7 @@ public class OnePlayTests
 	static Func<string> Throwing(string swipe) { return () => GolbalScript.instance.play_isPlayeing && !GolbalScript.instance.whoseTurn ? swipe : null; }
 	static bool BoardShown() { return ButtonShow.instance.isShowWhoWin; }
 
-	// Seeds the computer's throws; a round stays the same run after run only while no throw draws
-	// MathUtil's clock-seeded bonus, as with seed 24 for the first round below.
+	// Seeds the computer's throws, its MathUtil bonus included, so a round is the same run after run.
 	static Game OnePlay(int seed)
 	{
 		var game = new Game();
