@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using System.Text;
 
 public class UI_Playing : MonoBehaviour 
@@ -36,12 +35,7 @@ public class UI_Playing : MonoBehaviour
 	
 	//backmusic
 	public  GameObject backmusic_Obj;
-	private GameObject obj;
-		static Dictionary<string, int> m;
-		
-		static Dictionary<string, int> o;
-		
-		static Dictionary<string, int> q;
+	private GameObject backmusic;
 
 		public static UI_Playing instance=null;
 
@@ -56,9 +50,9 @@ public class UI_Playing : MonoBehaviour
 												
 				// Creates background music only when no object tagged BackMusic exists, so a
 				// second copy is not made.
-				obj = GameObject.FindWithTag ("BackMusic");
-				if (obj == null) {
-										obj=(GameObject)Instantiate (backmusic_Obj);
+				backmusic = GameObject.FindWithTag ("BackMusic");
+				if (backmusic == null) {
+										backmusic=(GameObject)Instantiate (backmusic_Obj);
 										
 								}
 				// Matches the begin panel: the rect ad is hidden and the banner is shown.
