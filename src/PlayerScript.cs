@@ -54,9 +54,9 @@ public class PlayerScript : MonoBehaviour {
 		gamestate = Game_State_Prepare;
 		screenHeight=Screen.currentResolution.height;
 		// The reference layout is 800x480; a screen 1600 high gives a scale of 2.
-		screenHeightScale=screenHeight*1f/800f;
+		screenHeightScale=screenHeight/GlobalDefine.STANDARD_SCREEN_HEIGHT;
 		screenWidth=Screen.currentResolution.width;
-		screenWidthScale=screenWidth*1f/480f;
+		screenWidthScale=screenWidth/GlobalDefine.STANDARD_SCREEN_WIDTH;
 
 		flag_RotateObj=GameObject.Find("flagRotate");
 	}

@@ -210,9 +210,9 @@ public class Player_ControllerScript : MonoBehaviour {
 		
 		gamestate = Game_State_Prepare;
 		screenHeight=Screen.currentResolution.height;
-		screenHeightScale=screenHeight*1f/800f;
+		screenHeightScale=screenHeight/GlobalDefine.STANDARD_SCREEN_HEIGHT;
 		screenWidth=Screen.currentResolution.width;
-		screenWidthScale=screenWidth*1f/480f;
+		screenWidthScale=screenWidth/GlobalDefine.STANDARD_SCREEN_WIDTH;
 		flag_RotateObj=GameObject.Find("flagRotate");
 		FLICK_DELTA_LENGTH=Screen.height/7;
 		// Calling initGame last starts the 0.1 s touch cooldown at load.

@@ -123,8 +123,8 @@ public class Two_PlayerControllerScript : MonoBehaviour
         endPoint = Input.GetTouch(0).position;
         endTime = Time.time;
         float delta_time = endTime - startTime;
-        float delta_x = (float)(endPoint.x - startPoint.x);
-        float delta_y = (float)(endPoint.y - startPoint.y);        
+        float delta_x = endPoint.x - startPoint.x;
+        float delta_y = endPoint.y - startPoint.y;        
         // Screens 400 pixels wide or less damp the swipe: 100 by 100 pixels becomes 60 by 70.
         if(Screen.width <=400) {
             delta_x *= 0.6f;
@@ -227,9 +227,9 @@ public class Two_PlayerControllerScript : MonoBehaviour
         gamestate = Game_State_Prepare;
         screenHeight = Screen.currentResolution.height;
         // Scales against an 800 by 480 baseline: a 1280-high screen gives 1.6.
-        screenHeightScale = (float)screenHeight / 800;
+        screenHeightScale = screenHeight / GlobalDefine.STANDARD_SCREEN_HEIGHT;
         screenWidth = Screen.currentResolution.width;
-        screenWidthScale = (float)screenWidth / 480;
+        screenWidthScale = screenWidth / GlobalDefine.STANDARD_SCREEN_WIDTH;
 		
 		flag_RotateObj = GameObject.Find("flagRotate");
         FLICK_DELTA_LENGTH = Screen.height / 7;
@@ -288,8 +288,8 @@ public class Two_PlayerControllerScript : MonoBehaviour
 		    	transform.localPosition = new Vector3(hit.point.x,transform.localPosition.y,-3.5f);
 			}
 			else {
-				fingerMinPosition = fingerMaxPosition = fingerStartPosition.x = (float)touchPos.x;
-        		fingerStartPosition.y = (float)touchPos.y;
+				fingerMinPosition = fingerMaxPosition = fingerStartPosition.x = touchPos.x;
+        		fingerStartPosition.y = touchPos.y;
 
 				startTimeTic = System.Environment.TickCount;
 				gamestate = Game_State_ThrowBall;
@@ -352,7 +352,7 @@ public class Two_PlayerControllerScript : MonoBehaviour
     }
     
     private float adjustXforce(Vector2 start, Vector2 end, float time) {
-        float ratio = (float)(end.x - start.x) * 0.6f * GlobalDefine.SCREEN_SCALE_WIDTH / time;
+        float ratio = (end.x - start.x) * 0.6f * GlobalDefine.SCREEN_SCALE_WIDTH / time;
         
         if (ratio <= -0.5f) {
             ratio = -0.5f;

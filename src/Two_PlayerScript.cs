@@ -52,9 +52,9 @@ public class Two_PlayerScript : MonoBehaviour
         }
         gamestate = Game_State_Prepare;
         screenHeight = Screen.currentResolution.height;
-        screenHeightScale = (float)screenHeight / 800;
+        screenHeightScale = screenHeight / GlobalDefine.STANDARD_SCREEN_HEIGHT;
         screenWidth = Screen.currentResolution.width;
-        screenWidthScale = (float)screenWidth / 480;
+        screenWidthScale = screenWidth / GlobalDefine.STANDARD_SCREEN_WIDTH;
         
         flag_RotateObj = GameObject.Find("flagRotate");
     }
@@ -121,8 +121,8 @@ public class Two_PlayerScript : MonoBehaviour
                 transform.localPosition = new Vector3(hit.point.x,transform.localPosition.y,-3.5f);
             }
             else {
-                fingerMinPosition = fingerMaxPosition = fingerStartPosition.x = (float)touchPos.x;
-                fingerStartPosition.y = (float)touchPos.y;
+                fingerMinPosition = fingerMaxPosition = fingerStartPosition.x = touchPos.x;
+                fingerStartPosition.y = touchPos.y;
                 
                 startTimeTic = System.Environment.TickCount;
                 gamestate = Game_State_ThrowBall;
@@ -195,7 +195,7 @@ public class Two_PlayerScript : MonoBehaviour
     private float adjustXforce(Vector2 start, Vector2 end, float time) {
         // With SCREEN_SCALE_WIDTH 1, 100 pixels right in 200 ms gives 0.3, so the force is 1.8.
         // The clamp caps the force at ±3.
-        float ratio = (float)(end.x - start.x) * 0.6f * GlobalDefine.SCREEN_SCALE_WIDTH / time;
+        float ratio = (end.x - start.x) * 0.6f * GlobalDefine.SCREEN_SCALE_WIDTH / time;
         
         if (ratio <= -0.5f) {
             ratio = -0.5f;
