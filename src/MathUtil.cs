@@ -43,14 +43,12 @@ public class MathUtil {
 	
 	//随机生成一个minn到max之间的整数
 	public static int getRandomNum(int min, int max){
-		int a=UnityEngine.Random.Range(min, max);
-		return a;
+		return UnityEngine.Random.Range(min, max);
 	}
 	
 	
 	public static float getRandomNum(float min, float max){
-		float a=UnityEngine.Random.Range(min, max);
-		return a;
+		return UnityEngine.Random.Range(min, max);
 	}
 	
 	public static bool isProbalilityTrue(float p)

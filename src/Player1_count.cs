@@ -35,7 +35,6 @@ public class Player1_count : MonoBehaviour
             x = -90;
             y = -78;
         }
-		Vector3 d= new Vector3 (x, y, transform.localPosition.z);
-		transform.localPosition = d;
+		transform.localPosition = new Vector3(x, y, transform.localPosition.z);
     }
 }

@@ -35,7 +35,6 @@ public class Player1_name : MonoBehaviour
 			x = -155;
 			y = -27;
 		}
-		Vector3 d = new Vector3(x, y, transform.localPosition.z);
-		transform.localPosition = d;
+		transform.localPosition = new Vector3(x, y, transform.localPosition.z);
     }
 }

@@ -35,8 +35,7 @@ public class Player1_score : MonoBehaviour
             x = -178;
             y = -70;
         }
-        Vector3 d = new Vector3(x, y, transform.localPosition.z);
-		transform.localPosition = d;
+        transform.localPosition = new Vector3(x, y, transform.localPosition.z);
 
     }
 }

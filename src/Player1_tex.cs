@@ -35,8 +35,7 @@ public class Player1_tex : MonoBehaviour
             x = -121;
             y = -70;
         }
-        Vector3 d = new Vector3(x, y, transform.localPosition.z);
-		transform.localPosition = d;
+        transform.localPosition = new Vector3(x, y, transform.localPosition.z);
 
     }
 }

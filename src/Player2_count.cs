@@ -32,8 +32,7 @@ public class Player2_count : MonoBehaviour {
 
         }
         // A ratio of 1 or less matches no band, so x and y stay 0. The z value is kept.
-        Vector3 a = new Vector3(x, y, transform.localPosition.z);
-       transform.localPosition = a;
+        transform.localPosition = new Vector3(x, y, transform.localPosition.z);
     }
 
 }

@@ -33,8 +33,7 @@ public class Player2_name : MonoBehaviour {
             y = -27f;
         }
         // Square or landscape screens match no band, so the label lands at (0,0). Only z is kept.
-        Vector3 a = new Vector3(x, y, transform.localPosition.z);
-        transform.localPosition = a;
+        transform.localPosition = new Vector3(x, y, transform.localPosition.z);
     }
 
 }

@@ -33,8 +33,7 @@ public class Player2_score : MonoBehaviour {
             y = -70f;
         }
         // If the ratio is 1 or less, x and y keep their default 0. The original z is preserved.
-        Vector3 a = new Vector3(x, y, transform.localPosition.z);
-        transform.localPosition = a;
+        transform.localPosition = new Vector3(x, y, transform.localPosition.z);
     }
 
 }

@@ -33,8 +33,7 @@ public class Player2_tex : MonoBehaviour {
         }
         // If no band matched, because height is not greater than width, the position becomes
         // (0,0,z).
-        Vector3 a = new Vector3(x, y, transform.localPosition.z);
-       transform.localPosition = a;
+        transform.localPosition = new Vector3(x, y, transform.localPosition.z);
     }
 
 }
