@@ -11,9 +11,9 @@ public class ComputerScript : MonoBehaviour {
 	public float yChange = -3.5f;
 	private GameObject respwn;
 	private float count_Time;
-	private float direction;
+	private float startX;
 	
-	private float b;
+	private float force;
 	private bool checkOnce;
 	private int HardLevel = 1;
 	private bool flag_PlayAnimation;
@@ -23,49 +23,49 @@ public class ComputerScript : MonoBehaviour {
 		respwn = GameObject.Find("RespawnPoint");
 		
 		// x is in [-0.6, 0.6]. The start z is fixed at -3.5.
-		direction = Random.Range(-0.6f,0.6f);
+		startX = Random.Range(-0.6f,0.6f);
 		
-		transform.position = new Vector3(direction,respwn.transform.position.y,-3.5f);
+		transform.position = new Vector3(startX,respwn.transform.position.y,-3.5f);
 		
 		// HardLevel is private and never reassigned, so only case 1 runs.
 		switch(HardLevel)
 		{
 		case 1:
-			// The integer Range excludes 100, so a is 0 to 99 and each trailing number is a
-			// percentage. For example, a = 40 gives a force of 232 to 244. No force between 253
+			// The integer Range excludes 100, so roll is 0 to 99 and each trailing number is a
+			// percentage. For example, roll = 40 gives a force of 232 to 244. No force between 253
 			// and 256 is ever picked.
-			int a = Random.Range(0,100);
-			if(a>=0 && a < 5)//5
+			int roll = Random.Range(0,100);
+			if(roll>=0 && roll < 5)//5
 			{
-				b = Random.Range(170.0f,198.0f);
+				force = Random.Range(170.0f,198.0f);
 			}
-			else if(a>=5 && a < 15)//10
+			else if(roll>=5 && roll < 15)//10
 			{
-				b = Random.Range(198.0f,220.0f);
+				force = Random.Range(198.0f,220.0f);
 			}
-			else if(a>=15 && a < 25)//10
+			else if(roll>=15 && roll < 25)//10
 			{
-				b = Random.Range(220.0f,232.0f);
+				force = Random.Range(220.0f,232.0f);
 			}
-			else if(a>=25 && a < 55)//30
+			else if(roll>=25 && roll < 55)//30
 			{
-				b = Random.Range(232.0f,244.0f);
+				force = Random.Range(232.0f,244.0f);
 			}
-			else if(a>=55 && a < 80)//25
+			else if(roll>=55 && roll < 80)//25
 			{
-				b = Random.Range(244.0f,253.0f);
+				force = Random.Range(244.0f,253.0f);
 			}
-			else if(a>=80 && a < 90)//10
+			else if(roll>=80 && roll < 90)//10
 			{
-				b = 253.0f;
+				force = 253.0f;
 			}
 			else//10
 			{
-				b = Random.Range(256.0f,260.0f);
+				force = Random.Range(256.0f,260.0f);
 			}
 			break;
 		case 2:
-			b = Random.Range(-7.0f,-6.0f);
+			force = Random.Range(-7.0f,-6.0f);
 			break;
 		default:
 			break;
@@ -108,9 +108,9 @@ public class ComputerScript : MonoBehaviour {
 			// and at or below z 15.3 has a 40% chance to add 10 to 20 to the force.
 			if(checkOnce)
 			{
-				GameObject[] mgo = GameObject.FindGameObjectsWithTag("Player");
+				GameObject[] pucks = GameObject.FindGameObjectsWithTag("Player");
 				
-				foreach (GameObject obj in mgo) {
+				foreach (GameObject obj in pucks) {
 					if(obj.transform.name.Contains("c"))
 					{
 						if(Mathf.Abs(obj.transform.position.x - transform.position.x) <= 0.1f)
@@ -119,7 +119,7 @@ public class ComputerScript : MonoBehaviour {
 							{
 								if(MathUtil.isProbalilityTrue(0.4f))
 								{
-									b += MathUtil.getRandomNum(10.0f,20.0f);
+									force += MathUtil.getRandomNum(10.0f,20.0f);
 								}
 							}
 						}
@@ -134,7 +134,7 @@ public class ComputerScript : MonoBehaviour {
 								{
 									if(MathUtil.isProbalilityTrue(0.4f))
 									{
-										b += MathUtil.getRandomNum(10.0f,20.0f);
+										force += MathUtil.getRandomNum(10.0f,20.0f);
 									}
 								}
 							}
@@ -151,7 +151,7 @@ public class ComputerScript : MonoBehaviour {
 				// hand-off happen once.
 				if(!transform.GetComponent<Animation>().IsPlaying("ComputerBallMove"))
 				{
-					transform.GetComponent<Rigidbody>().AddForce(0,0,b);
+					transform.GetComponent<Rigidbody>().AddForce(0,0,force);
 					GolbalScript.instance.whoseTurn = true;
 					GolbalScript.pp = transform.name;
 					GolbalScript.followTarget = gameObject;

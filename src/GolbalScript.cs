@@ -1013,7 +1013,7 @@ public class GolbalScript : MonoBehaviour {
 			
 			
 			//init variable
-			float WhoIsFurthest= 7.83f;
+			float furthestZ= 7.83f;
 			// Only a piece beyond z 7.83 can replace arraylist[0]. If none is past 7.83, the first
 			// found object stands as furthest whatever its position.
 			GameObject whoIsFurthest = arraylist[0] as GameObject;
@@ -1021,10 +1021,10 @@ public class GolbalScript : MonoBehaviour {
 			//find the furthest object
 			foreach (GameObject obj in arraylist)                    
 			{
-				if (obj.transform.localPosition.z>WhoIsFurthest)
+				if (obj.transform.localPosition.z>furthestZ)
 				{
 					
-					WhoIsFurthest = obj.transform.localPosition.z;
+					furthestZ = obj.transform.localPosition.z;
 					
 					whoIsFurthest = obj;
 					
@@ -1036,7 +1036,7 @@ public class GolbalScript : MonoBehaviour {
 			if (whoIsFurthest.gameObject.transform.name.Contains("p")) {
 				
 				//init variable
-				float WhoIsFurthest2= 0.0f;
+				float opponentZ= 0.0f;
 				GameObject whoIsFurthest2 = null;
 				//find the furthest object
 				for(int i =0;i<arraylist.Count;i++)                    
@@ -1044,14 +1044,14 @@ public class GolbalScript : MonoBehaviour {
 					
 					GameObject obj = arraylist[i] as GameObject;
 					if (obj.transform.name.Contains("c")) {
-						if (obj.transform.localPosition.z>WhoIsFurthest2)
+						if (obj.transform.localPosition.z>opponentZ)
 						{
 							
-							WhoIsFurthest2 = obj.transform.localPosition.z;
+							opponentZ = obj.transform.localPosition.z;
 							
 							whoIsFurthest2 = obj;
 							opponentWhoisFurthersst = obj;
-							opponentPos = WhoIsFurthest2;
+							opponentPos = opponentZ;
 							
 						}
 					}
@@ -1064,7 +1064,7 @@ public class GolbalScript : MonoBehaviour {
 					
 					GameObject obj = arraylist[i] as GameObject;
 					if (obj.transform.name.Contains("p")) {						
-						if (obj.transform.localPosition.z>WhoIsFurthest2)
+						if (obj.transform.localPosition.z>opponentZ)
 						{							
 							// Player pieces are read through CollisionScript and computer pieces
 							// through Player_CollisionScript, in both branches.
@@ -1077,7 +1077,7 @@ public class GolbalScript : MonoBehaviour {
 				if (whoIsFurthest2!=null) {
 					// When the opponent's best exactly equals the overall furthest z, the
 					// opponent's piece is marked as well.
-					if (WhoIsFurthest2 == whoIsFurthest.transform.localPosition.z) {
+					if (opponentZ == whoIsFurthest.transform.localPosition.z) {
 						whoIsFurthest2.transform.GetComponent<Player_CollisionScript>().Judge_ok = true;
 					}
 				}
@@ -1085,7 +1085,7 @@ public class GolbalScript : MonoBehaviour {
 			} else if(whoIsFurthest.gameObject.transform.name.Contains("c") && whoIsFurthest != null) { 
 				
 				//init variable
-				float WhoIsFurthest2= 0.0f;
+				float opponentZ= 0.0f;
 				GameObject whoIsFurthest2 = null;
 				//find the furthest object
 				for(int i =0;i<arraylist.Count;i++)                    
@@ -1093,14 +1093,14 @@ public class GolbalScript : MonoBehaviour {
 					
 					GameObject obj = arraylist[i] as GameObject;
 					if (obj.transform.name.Contains("p")) {
-						if (obj.transform.localPosition.z>WhoIsFurthest2)
+						if (obj.transform.localPosition.z>opponentZ)
 						{
 							
-							WhoIsFurthest2 = obj.transform.localPosition.z;
+							opponentZ = obj.transform.localPosition.z;
 							
 							whoIsFurthest2 = obj;
 							opponentWhoisFurthersst = obj;
-							opponentPos = WhoIsFurthest2;
+							opponentPos = opponentZ;
 						}
 					}
 					
@@ -1114,7 +1114,7 @@ public class GolbalScript : MonoBehaviour {
 						
 						// The computer side uses >=, so a computer piece level with the player's
 						// best scores. The player side above uses a strict >.
-						if (obj.transform.localPosition.z >= WhoIsFurthest2)
+						if (obj.transform.localPosition.z >= opponentZ)
 						{							
 							obj.GetComponent<Player_CollisionScript>().Judge_ok = true;
 						}
@@ -1123,7 +1123,7 @@ public class GolbalScript : MonoBehaviour {
 				}
 				
 				if (whoIsFurthest2!=null) {
-					if (WhoIsFurthest2 == whoIsFurthest.transform.localPosition.z) {
+					if (opponentZ == whoIsFurthest.transform.localPosition.z) {
 						whoIsFurthest2.transform.GetComponent<CollisionScript>().Judge_ok= true;
 					}
 				}

@@ -1305,10 +1305,10 @@ public class Two_GolbalScript : MonoBehaviour {
         System.Collections.ArrayList score = new System.Collections.ArrayList();
 
         //循环取出棋子 判读是否落地，落地把落地的加入到集合中
-        foreach (GameObject temp in All)
+        foreach (GameObject piece in All)
         {
-            if (temp.gameObject.GetComponent<Two_Player_CollisionScript>() != null)
-                score.Add(temp);
+            if (piece.gameObject.GetComponent<Two_Player_CollisionScript>() != null)
+                score.Add(piece);
         }
         if (score.Count != 0)
         {
@@ -1316,14 +1316,14 @@ public class Two_GolbalScript : MonoBehaviour {
             // The leader is the piece with the largest local z at or above 7.83. If no piece
             // reaches 7.83, near stays the first collected piece. With >=, the later piece wins a
             // tie.
-            float min = 7.83f;
+            float nearZ = 7.83f;
             GameObject near = score[0] as GameObject;
             foreach (GameObject other in score)
             {
 
-                if (other.transform.localPosition.z >= min)
+                if (other.transform.localPosition.z >= nearZ)
                 {
-                    min = other.transform.localPosition.z;
+                    nearZ = other.transform.localPosition.z;
                     near = other;
                 }
             }
@@ -1334,9 +1334,9 @@ public class Two_GolbalScript : MonoBehaviour {
             // Sides are told apart by name: Update names the pieces "p1".."p4" and "c1".."c4".
             if (near.gameObject.transform.name.Contains("p") && near != null)
             {
-                // temp ends as the opponent's best z. It starts at 0, so opposing pieces at z 0 or
-                // below are ignored.
-                float temp = 0;
+                // opponentZ ends as the opponent's best z. It starts at 0, so opposing pieces at z 0
+                // or below are ignored.
+                float opponentZ = 0;
                 GameObject zhongjian = null;
 
                 for (int i = 0; i < score.Count; i++)
@@ -1344,9 +1344,9 @@ public class Two_GolbalScript : MonoBehaviour {
                     GameObject one = score[i] as GameObject;
                     if (one.transform.name.Contains("c"))
                     {
-                        if (one.transform.localPosition.z > temp)
+                        if (one.transform.localPosition.z > opponentZ)
                         {
-                            temp = one.transform.localPosition.z;
+                            opponentZ = one.transform.localPosition.z;
                             zhongjian = one;
                         }
                     }
@@ -1360,7 +1360,7 @@ public class Two_GolbalScript : MonoBehaviour {
                     GameObject one = score[i] as GameObject;
                     if (one.transform.name.Contains("p"))
                     {
-                        if (one.transform.localPosition.z > temp)
+                        if (one.transform.localPosition.z > opponentZ)
                         {
                             one.GetComponent<Two_Player_CollisionScript>().Judge_ok = true;
                         }
@@ -1371,7 +1371,7 @@ public class Two_GolbalScript : MonoBehaviour {
                 {
                     // When the opponent's best is level with the leader, that opposing piece is
                     // flagged as well. Level leader-side pieces fail the strict > test above.
-                    if (temp == near.transform.localPosition.z)
+                    if (opponentZ == near.transform.localPosition.z)
                     {
                         zhongjian.GetComponent<Two_Player_CollisionScript>().Judge_ok = true;
                     }
@@ -1380,16 +1380,16 @@ public class Two_GolbalScript : MonoBehaviour {
             else if (near.gameObject.transform.name.Contains("c") && near != null)
             {
                 // Same rule with the sides swapped, for when player 2 holds the leading piece.
-                float temp2 = 0;
+                float opponentZ = 0;
                 GameObject zjian = null;
                 for (int i = 0; i < score.Count; i++)
                 {
                     GameObject one = score[i] as GameObject;
                     if (one.transform.name.Contains("p"))
                     {
-                        if (one.transform.localPosition.z > temp2)
+                        if (one.transform.localPosition.z > opponentZ)
                         {
-                            temp2 = one.transform.localPosition.z;
+                            opponentZ = one.transform.localPosition.z;
                             zjian = one;
                         }
                     }
@@ -1400,7 +1400,7 @@ public class Two_GolbalScript : MonoBehaviour {
                     GameObject one = score[i] as GameObject;
                     if (one.transform.name.Contains("c"))
                     {
-                        if (one.transform.localPosition.z > temp2)
+                        if (one.transform.localPosition.z > opponentZ)
                         {
                             one.GetComponent<Two_Player_CollisionScript>().Judge_ok = true;
                         }
@@ -1409,7 +1409,7 @@ public class Two_GolbalScript : MonoBehaviour {
 
                 if (zjian != null)
                 {
-                    if (temp2 == near.transform.localPosition.z)
+                    if (opponentZ == near.transform.localPosition.z)
                     {
                         zjian.GetComponent<Two_Player_CollisionScript>().Judge_ok = true;
                     }
@@ -1421,14 +1421,14 @@ public class Two_GolbalScript : MonoBehaviour {
 
     void Camera_Move(string pp)
     {
-        GameObject targetName = null;
-        if (targetName != null)
+        GameObject target = null;
+        if (target != null)
         {
-            Camera.main.transform.localPosition = new Vector3(Camera.main.transform.localPosition.x, Camera.main.transform.localPosition.y, targetName.transform.localPosition.z - 5.5f);
+            Camera.main.transform.localPosition = new Vector3(Camera.main.transform.localPosition.x, Camera.main.transform.localPosition.y, target.transform.localPosition.z - 5.5f);
         }
         else
         {
-            targetName = GameObject.Find(pp);
+            target = GameObject.Find(pp);
         }
     }
     // 当APP离开/回到游戏场景时调用
