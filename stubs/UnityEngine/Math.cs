@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's math types: Vector2, Vector3, Quaternion, Mathf and Random, with
 // only the members that the game's scripts and the host call. Not Unity's code.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -44,11 +43,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals(object other) { return other is Vector3 v && this == v; }
 		public override int GetHashCode() { return (x, y, z).GetHashCode(); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z);
-		}
 	}
 
 	public struct Quaternion
