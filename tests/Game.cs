@@ -18,6 +18,12 @@ public sealed class Game : IDisposable
 	{
 		Engine.Out = output;
 		Host.Start(width, height, prefs);
+		// GlobalDefine takes its scales from the screen once a process, whenever the runtime first
+		// initialises it; each game here is a new start at its own size, so they follow that size.
+		GlobalDefine.SCREEN_SCALE_WIDTH = (float)width / GlobalDefine.STANDARD_SCREEN_WIDTH;
+		GlobalDefine.SCREEN_SCALE_HEIGHT = (float)height / GlobalDefine.STANDARD_SCREEN_HEIGHT;
+		GlobalDefine.SCREEN_SCALE_WIDTH_REC = (float)GlobalDefine.STANDARD_SCREEN_WIDTH / width;
+		GlobalDefine.SCREEN_SCALE_HEIGHT_REC = (float)GlobalDefine.STANDARD_SCREEN_HEIGHT / height;
 		if (toMenu)
 			Run("wait 4.2");
 	}
